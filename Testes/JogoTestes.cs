@@ -35,6 +35,23 @@ public class JogoTestes
     }
 
     [Fact]
+    public void EscuridaoAbreUmDiscoEmVoltaDeCadaJogador()
+    {
+        bool claro(int x, int y) => cena.Textura.GetPixel(x, y).a == 0f;
+
+        cena.Avancar(1);
+        Assert.Equal((17, 10), (cena.Textura.width, cena.Textura.height));
+        // Player one's screen point is on texel (4, 5), player two's on (12, 5). Texel (7, 5) is in
+        // player two's brush square too, which leaves player one's disc clear.
+        Assert.True(claro(4, 5) && claro(12, 5) && claro(7, 5));
+        Assert.False(claro(0, 9) || claro(16, 0));
+
+        cena.Avancar(10, KeyCode.UpArrow);
+        Assert.False(claro(4, 5));
+        Assert.True(claro(12, 5));
+    }
+
+    [Fact]
     public void PedidoRespondidoEsclareceTudo()
     {
         cena.Avancar(1, KeyCode.KeypadEnter);

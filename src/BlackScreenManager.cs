@@ -34,7 +34,7 @@ public class BlackScreenManager : MonoBehaviour {
     {
         if(player1!=null){
 	        screenPosition1 = Camera.main.WorldToScreenPoint(player1.transform.position);
-	        screenPosition1 = new Vector3 (screenPosition1.x * (texture.width / Camera.main.pixelWidth), screenPosition1.y * (texture.height / Camera.main.pixelHeight),0f);
+	        screenPosition1 = new Vector3 (screenPosition1.x * (texture.width / (float)Camera.main.pixelWidth), screenPosition1.y * (texture.height / (float)Camera.main.pixelHeight),0f);
 	        for (int i = 0; i < radiusBrush*2; i++) {
 	            for (int j = 0; j < radiusBrush*2; j++) {
 	                Vector3 v = screenPosition1 + new Vector3(-radiusBrush+i, -radiusBrush+j, 0f);
@@ -59,7 +59,7 @@ public class BlackScreenManager : MonoBehaviour {
 
 		if(player2!=null){
 	        screenPosition2 = Camera.main.WorldToScreenPoint(player2.transform.position);
-	        screenPosition2 = new Vector3 (screenPosition2.x * (texture.width / Camera.main.pixelWidth), screenPosition2.y * (texture.height / Camera.main.pixelHeight),0f);
+	        screenPosition2 = new Vector3 (screenPosition2.x * (texture.width / (float)Camera.main.pixelWidth), screenPosition2.y * (texture.height / (float)Camera.main.pixelHeight),0f);
 	        for (int i = 0; i < radiusBrush*2; i++) {
 	            for (int j = 0; j < radiusBrush*2; j++) {
 	                Vector3 v = screenPosition2 + new Vector3(-radiusBrush+i, -radiusBrush+j, 0f);
