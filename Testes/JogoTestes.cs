@@ -93,6 +93,8 @@ public class JogoTestes
     {
         cena.Avancar(84, KeyCode.DownArrow, KeyCode.S);
         Assert.True(cena.Alpha(cena.Saida) > 0f);
+        // Only the exit's alpha rises; its colour stays.
+        Assert.Equal(1f, cena.Saida.GetComponent<SpriteRenderer>().color.r);
         Assert.True(cena.happyEnd.activeSelf);
         Assert.True(cena.gameOverFundo.activeSelf);
         Assert.False(cena.gameOver.activeSelf);

@@ -279,7 +279,7 @@ public class ClaraoGameScript : MonoBehaviour
     {
         // gradienteSaida never resets. The exit's alpha keeps rising by 1 for each second a player
         // spends near it.
-        spriteRendSaida.color = new Color(spriteRendSaida.color.r * gradienteSaida,
+        spriteRendSaida.color = new Color(spriteRendSaida.color.r,
          spriteRendSaida.color.g,
           spriteRendSaida.color.b, gradienteSaida);
         gradienteSaida += Time.deltaTime;
