@@ -21,8 +21,8 @@ public class GiraJogador1 : MonoBehaviour
                 // Cleared every frame, so the walk animation stops as soon as no arrow is held.
                 animator.SetBool("Andando", false);
 
-                // With several arrows held, the last matching check sets the angle, so left and up
-                // override the others.
+                // With several arrows held, the last matching check (left, then right, up) sets the
+                // angle.
                 if (Input.GetKey(KeyCode.DownArrow))
                 {
                     animator.SetBool("Andando", true);
