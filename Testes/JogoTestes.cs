@@ -4,7 +4,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job of ../shared/jobs.md, through the start's scene, then the rules they rest on.</summary>
+/// <summary>One test for each part of the game, through the start's scene, then the rules they rest on.</summary>
 public class JogoTestes
 {
     readonly Cena cena = new Cena();
